@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class LevelFailScript : MonoBehaviour 
+{
+	public GameObject UnlockAllCarsBtn;
+	#region MonoBehavior Callbacks
+	void OnEnable()
+	{
+        CallAd();
+		// Checked on every enable, so the offer disappears once everything is unlocked.
+		if (StorePageScript.allcarsunlocked)
+			UnlockAllCarsBtn.SetActive (false);
+	}
+	#endregion
+	void CallAd()
+	{
+	}
+}
