@@ -14,5 +14,7 @@ public class LevelFailScript : MonoBehaviour
 	#endregion
 	void CallAd()
 	{
+		if (AdManager.instance)
+			AdManager.instance.RunActions(AdManager.PageType.LevelFail, Levelselection.Currentlevel);
 	}
 }

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Getwheelcolliders : MonoBehaviour {
+	public GameObject Wheelcollidersobj, Bodycolliderobj;
+}

@@ -1,0 +1,3 @@
+public static class Instantiateplayervehilce {
+	public static string Selectedvehiclename = "Car1";
+}

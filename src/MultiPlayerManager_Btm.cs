@@ -1,0 +1,3 @@
+public static class MultiPlayerManager_Btm {
+	public static bool isBikePhotonAdded;
+}

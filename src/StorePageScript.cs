@@ -1,0 +1,3 @@
+public static class StorePageScript {
+	public static bool allcarsunlocked;
+}

@@ -1,0 +1,10 @@
+// Plain stand-in for the networking service: no room unless a test puts one.
+using UnityEngine;
+
+public static class PhotonNetwork {
+	public static object room;
+
+	public static Object Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group, object[] data) {
+		return Object.Instantiate (Resources.Load (prefabName), position, rotation);
+	}
+}
