@@ -30,7 +30,7 @@ public class Vehiclefromtruck : MonoBehaviour
 			if (!Instantiateplayervehilce.Selectedvehiclename.Contains("Bike") || MultiPlayerManager_Btm.isBikePhotonAdded)
 			{
 				Debug.LogError("Loading Car2 for Photon=Vehicles/Car1");
-				Newvehicle = (GameObject)PhotonNetwork.Instantiate("Vehicles/Car1", transform.position, transform.rotation, 0, new object[0]);
+				Newvehicle = PhotonNetwork.Instantiate("Vehicles/Car1", transform.position, transform.rotation, 0, new object[0]);
 				Newvehicle.name = PlayerPrefs.GetString("myName") + " Car1";
 			}
 			else

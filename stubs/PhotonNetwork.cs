@@ -4,7 +4,7 @@ using UnityEngine;
 public static class PhotonNetwork {
 	public static object room;
 
-	public static Object Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group, object[] data) {
-		return Object.Instantiate (Resources.Load (prefabName), position, rotation);
+	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group, object[] data) {
+		return Object.Instantiate ((GameObject)Resources.Load (prefabName), position, rotation);
 	}
 }
