@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The jobs, each in a new game in the example's scene.
+// Each test plays a new game in the example's scene.
 public class Tests {
 	readonly StringWriter log = new ();
 
